@@ -1,0 +1,26 @@
+// A stand-in for the Unity engine: its events, wired here in code as a scene's inspector would.
+// It is not the engine; it holds only what the game's scripts and the host's part call.
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+
+    public class UnityEvent
+    {
+        private readonly List<UnityAction> Listeners = new List<UnityAction>();
+
+        public void AddListener(UnityAction call)
+        {
+            Listeners.Add(call);
+        }
+
+        public void Invoke()
+        {
+            foreach (var call in Listeners.ToArray())
+            {
+                call();
+            }
+        }
+    }
+}
