@@ -44,8 +44,6 @@ public class ActivatedPlatform : ActivatedObj
 
         float timer = 0;
 
-        // The last frame can overshoot the end point by up to one frame's step, because the
-        // position is never snapped to end.
         while (timer < duration)
         {
             timer += Time.deltaTime;
@@ -55,6 +53,7 @@ public class ActivatedPlatform : ActivatedObj
             yield return new WaitForEndOfFrame();
         }
 
+        transform.position = end;
         Velocity = (Vector3)Vector2.zero;
     }
 

@@ -58,7 +58,6 @@ public abstract class ColorObject : MonoBehaviour
     {
         float timer = 0;
 
-        // A LerpDuration of zero or less skips the loop, so the colour is never set.
         while (timer < LerpDuration)
         {
             timer += Time.deltaTime;
@@ -68,5 +67,7 @@ public abstract class ColorObject : MonoBehaviour
 
             yield return new WaitForEndOfFrame();
         }
+
+        ObjColor = b;
     }
 }

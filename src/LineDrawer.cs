@@ -7,12 +7,12 @@ public class LineDrawer : MonoBehaviour
     private Transform[] Points;
 
     /// <summary>
-    /// The LineRenderer must already have at least Points.Length positions, because SetUpLine is
-    /// not called here.
+    /// Sizes the LineRenderer to Points.Length, then sets its positions to the points'.
     /// </summary>
     void Awake()
     {
         LR = GetComponent<LineRenderer>();
+        SetUpLine();
 
         for (int i = 0; i < Points.Length; i++)
         {

@@ -17,9 +17,8 @@ public class WeightedSwitch : SwitchObject
         get => _Contacts;
         set
         {
-            // Every increment re-raises the on state and replays OnSound, even while the plate is
-            // already pressed.
-            if (value >= 1)
+            // Only the first body to land raises the on state and plays OnSound.
+            if (value >= 1 && _Contacts == 0)
             {
                 SwitchEnabled = true;
                 Anim.SetBool("Pressed", true);
