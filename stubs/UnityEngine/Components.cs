@@ -1,6 +1,4 @@
-// A stand-in for the Unity engine: the built-in components and attributes the scripts use.
-// It is not the engine: no physics, no renderer, no sound; the values are stored as the game's
-// code sets them, for the game's code and the host to read.
+// A stand-in for the Unity engine's built-in components: stored values, no physics, renderer or sound.
 using System;
 using System.Collections.Generic;
 
@@ -86,7 +84,6 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class RequireComponent : Attribute
     {
         public readonly Type Type;
@@ -97,7 +94,6 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public class RangeAttribute : Attribute
     {
         public RangeAttribute(float min, float max)
@@ -105,7 +101,6 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute
     {
     }

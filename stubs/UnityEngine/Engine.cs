@@ -1,5 +1,4 @@
 // A stand-in for the Unity engine: its frame loop, coroutines, time and key input.
-// It is not the engine; it holds only what the game's scripts and the host's part call.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,9 +6,6 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// The host calls Step once a frame.
-    /// </summary>
     public static class Engine
     {
         internal static readonly List<GameObject> Objects = new List<GameObject>();
@@ -63,28 +59,18 @@ namespace UnityEngine
         }
     }
 
-    public sealed class Coroutine
+    public sealed class Coroutine(MonoBehaviour owner, IEnumerator body)
     {
-        internal readonly MonoBehaviour Owner;
-        private readonly IEnumerator Body;
+        internal readonly MonoBehaviour Owner = owner;
         private float SecondsLeft;
         private int YieldFrame;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator body)
-        {
-            Owner = owner;
-            Body = body;
-        }
-
-        /// <summary>
-        /// Runs the routine up to its next yield.
-        /// </summary>
         internal void Resume()
         {
             Engine.Routines.Remove(this);
-            if (Body.MoveNext())
+            if (body.MoveNext())
             {
-                SecondsLeft = Body.Current is WaitForSeconds wait ? wait.Seconds : 0;
+                SecondsLeft = body.Current is WaitForSeconds wait ? wait.seconds : 0;
                 YieldFrame = Engine.Frame;
                 Engine.Routines.Add(this);
             }
@@ -111,15 +97,7 @@ namespace UnityEngine
     {
     }
 
-    public sealed class WaitForSeconds
-    {
-        internal readonly float Seconds;
-
-        public WaitForSeconds(float seconds)
-        {
-            Seconds = seconds;
-        }
-    }
+    public sealed record WaitForSeconds(float seconds);
 
     public static class Time
     {

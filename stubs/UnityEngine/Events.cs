@@ -1,5 +1,4 @@
-// A stand-in for the Unity engine: its events, wired here in code as a scene's inspector would.
-// It is not the engine; it holds only what the game's scripts and the host's part call.
+// A stand-in for the Unity engine's events, wired in code as a scene's inspector would.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events

@@ -1,20 +1,10 @@
-// A stand-in for the Unity engine: its vectors and colours.
-// It is not the engine; it holds only what the game's scripts and the host's part call.
+// A stand-in for the Unity engine's vectors and colours.
 using System;
 
 namespace UnityEngine
 {
-    public struct Vector2 : IEquatable<Vector2>
+    public record struct Vector2(float x, float y)
     {
-        public float x;
-        public float y;
-
-        public Vector2(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-        }
-
         public static Vector2 zero => new Vector2(0, 0);
         public static Vector2 left => new Vector2(-1, 0);
         public static Vector2 up => new Vector2(0, 1);
@@ -25,31 +15,15 @@ namespace UnityEngine
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-        public static bool operator ==(Vector2 a, Vector2 b) => a.Equals(b);
-        public static bool operator !=(Vector2 a, Vector2 b) => !a.Equals(b);
 
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 
-        public bool Equals(Vector2 other) => x == other.x && y == other.y;
-        public override bool Equals(object obj) => obj is Vector2 other && Equals(other);
-        public override int GetHashCode() => HashCode.Combine(x, y);
         public override string ToString() => $"({x:0.00}, {y:0.00})";
     }
 
-    public struct Vector3
+    public record struct Vector3(float x, float y, float z)
     {
-        public float x;
-        public float y;
-        public float z;
-
-        public Vector3(float x, float y, float z)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-        }
-
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
@@ -57,21 +31,8 @@ namespace UnityEngine
         public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
-    public struct Color
+    public record struct Color(float r, float g, float b, float a)
     {
-        public float r;
-        public float g;
-        public float b;
-        public float a;
-
-        public Color(float r, float g, float b, float a)
-        {
-            this.r = r;
-            this.g = g;
-            this.b = b;
-            this.a = a;
-        }
-
         public static Color white => new Color(1, 1, 1, 1);
 
         /// <summary>

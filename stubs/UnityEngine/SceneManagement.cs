@@ -1,18 +1,9 @@
-// A stand-in for the Unity engine: its scene loading. The host lays each scene out when it loads.
-// It is not the engine; it holds only what the game's scripts and the host's part call.
+// A stand-in for the Unity engine's scene loading; the host lays each scene out when it loads.
 using System;
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public int buildIndex { get; }
-
-        public Scene(int buildIndex)
-        {
-            this.buildIndex = buildIndex;
-        }
-    }
+    public record struct Scene(int buildIndex);
 
     public static class SceneManager
     {
