@@ -53,7 +53,7 @@ public class ActivatedPlatform : ActivatedObj
             yield return new WaitForEndOfFrame();
         }
 
-        transform.position = end;
+        transform.position = new Vector3(end.x, end.y, transform.position.z);
         Velocity = (Vector3)Vector2.zero;
     }
 

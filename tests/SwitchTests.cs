@@ -16,6 +16,7 @@ public class SwitchTests : SceneTest
         lift.Switch = plate;
         lift.ActivatedPosition = new GameObject("Top").transform;
         lift.ActivatedPosition.position = new Vector3(0, 4.5f, 0);
+        lift.transform.position = new Vector3(0, 0, 1);
         var lamp = Add<ActivatedSpriteSwap>();
         lamp.Switch = plate;
         lamp.OnSprite = new Sprite();
@@ -34,7 +35,7 @@ public class SwitchTests : SceneTest
         Assert.Same(lamp.OnSprite, lamp.GetComponent<SpriteRenderer>().sprite);
         for (int i = 0; i < 4; i++)
             Engine.Step(.5f);
-        Assert.Equal(4.5f, lift.transform.position.y);
+        Assert.Equal(new Vector3(0, 4.5f, 1), lift.transform.position);
         Assert.Equal(4.5f, rider.transform.position.y);
         Assert.Equal(0, crate.transform.position.y);
 
