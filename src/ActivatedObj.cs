@@ -15,8 +15,8 @@ public abstract class ActivatedObj : MonoBehaviour
         Switch.SwitchToggled += OnSwitchToggled;
     }
 
-    public void OnSwitchToggled(object sender, SwitchEventArgs switchObj)
+    public void OnSwitchToggled(object sender, SwitchEventArgs args)
     {
-        SetActive(switchObj.IsOn);
+        SetActive(args.IsOn);
     }
 }
