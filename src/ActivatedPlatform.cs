@@ -48,13 +48,13 @@ public class ActivatedPlatform : ActivatedObj
         {
             timer += Time.deltaTime;
 
-            Velocity = (Vector3)moveDir * TravelSpeed * Time.deltaTime;
+            Velocity = moveDir * TravelSpeed * Time.deltaTime;
             transform.position += Velocity;
             yield return new WaitForEndOfFrame();
         }
 
         transform.position = new Vector3(end.x, end.y, transform.position.z);
-        Velocity = (Vector3)Vector2.zero;
+        Velocity = Vector2.zero;
     }
 
     /// <summary>
