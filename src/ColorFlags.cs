@@ -55,11 +55,7 @@ public class ColorFlags
 
     public Color GetDesaturated()
     {
-        float r = DesaturationValue;
-        float g = DesaturationValue;
-        float b = DesaturationValue;
-
-        return new Color(r, g, b, 1);
+        return new Color(DesaturationValue, DesaturationValue, DesaturationValue, 1);
     }
 
     /// <summary>
