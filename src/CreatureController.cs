@@ -37,8 +37,8 @@ public class CreatureController : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.D))
         {
-            // Subtracting left adds right, so pressing A and D together cancels out.
-            direction -= Vector2.left;
+            // Pressing A and D together cancels out.
+            direction += Vector2.right;
         }
 
         var currentSpeed = MoveSpeed;

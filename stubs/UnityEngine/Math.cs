@@ -7,6 +7,7 @@ namespace UnityEngine
     {
         public static Vector2 zero => new Vector2(0, 0);
         public static Vector2 left => new Vector2(-1, 0);
+        public static Vector2 right => new Vector2(1, 0);
         public static Vector2 up => new Vector2(0, 1);
 
         public float magnitude => MathF.Sqrt(x * x + y * y);
