@@ -49,7 +49,7 @@ public class CreatureController : MonoBehaviour
         // Keeps the vertical velocity so gravity and jumps are preserved.
         Vector2 newVelocity = new Vector2(direction.x * currentSpeed, RB.velocity.y);
 
-        RB.velocity = (newVelocity);
+        RB.velocity = newVelocity;
 
         // Falling also counts as nonzero velocity, but the grounded check excludes it.
         if (RB.velocity != Vector2.zero && Feet.IsGrounded)
